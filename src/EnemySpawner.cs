@@ -130,7 +130,7 @@ public class EnemySpawner : MonoBehaviour
 	/// </summary>
 	public int getRandomNumber(int min,int max)
 	{
-		int num=0;
+		int num=min-1;
 			while (eDestination.Count != max) {
 				num = UnityEngine.Random.Range (min, max);
 				
@@ -140,9 +140,9 @@ public class EnemySpawner : MonoBehaviour
 					break;	
 				}
 			} 
-		// Once every index has been used, the while loop exits without drawing, so a fresh random
-		// index is returned instead.
-		return eDestination.Count != max ? num : UnityEngine.Random.Range(min, max);
+		// num stays below min only when every index was used before this call, so only then is any
+		// random index returned.
+		return num >= min ? num : UnityEngine.Random.Range(min, max);
 	}
 	
 	public bool existInArray(int num)
@@ -162,7 +162,7 @@ public class EnemySpawner : MonoBehaviour
 	/// </summary>
 	public int getRandomNumberF(int min,int max)
 	{
-		int num=0;
+		int num=min-1;
 		while (fDestination.Count != max) {
 			num = UnityEngine.Random.Range (min, max);
 			
@@ -172,7 +172,7 @@ public class EnemySpawner : MonoBehaviour
 				break;	
 			}
 		} 
-		return fDestination.Count != max ? num : UnityEngine.Random.Range(min, max);
+		return num >= min ? num : UnityEngine.Random.Range(min, max);
 	}
 	
 	public bool existInArrayF(int num)

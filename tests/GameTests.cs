@@ -77,15 +77,19 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MissionPlacesThePlayerAndSpawnsEveryAnimalOnItsPoints()
+	public void MissionPlacesThePlayerAndEachAnimalOnItsOwnPoint()
 	{
-		Load("Mission1", ("SetGameLevel", 7));
-		Assert.Equal(GameObject.Find("Start1").transform.position, GameObject.Find("Player").transform.position);
-		foreach (var (animal, point) in new[] { ("Wolf", "WolfPoint"), ("Deer", "DeerPoint") })
+		// Loaded again and again, so that a lucky draw cannot pass.
+		for (int load = 0; load < 20; load++)
 		{
-			var points = Enumerable.Range(0, 3).Select(i => GameObject.Find(point + i).transform.position).ToArray();
-			for (int i = 0; i < 3; i++)
-				Assert.Contains(GameObject.Find(animal + i).transform.position, points);
+			Load("Mission1", ("SetGameLevel", 7));
+			Assert.Equal(GameObject.Find("Start1").transform.position, GameObject.Find("Player").transform.position);
+			foreach (var (animal, point) in new[] { ("Wolf", "WolfPoint"), ("Deer", "DeerPoint") })
+			{
+				var points = Enumerable.Range(0, 3).Select(i => GameObject.Find(point + i).transform.position);
+				var animals = Enumerable.Range(0, 3).Select(i => GameObject.Find(animal + i).transform.position);
+				Assert.Equal(points.OrderBy(p => p.x), animals.OrderBy(p => p.x));
+			}
 		}
 	}
 
