@@ -69,7 +69,7 @@ public static class Commands
 			Scenes.Load(Host.SceneAsked);
 		Host.Frame(0);
 		var text = new StringBuilder("scene: " + Scenes.Current + "\n");
-		foreach (var label in Host.Labels.Where(l => l != string.Empty))
+		foreach (var label in Host.Labels.Where(l => !string.IsNullOrEmpty(l)))
 			text.Append("label: " + label + "\n");
 		foreach (var button in Host.Buttons)
 			text.Append("button: " + button.name + "\n");

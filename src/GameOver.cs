@@ -109,6 +109,14 @@ public class GameOver : MonoBehaviour
 	//---Draws the Game Over Interface
 	void OnGUI()
 	{
+		//HEADING
+		GUI.Label(new Rect(Screen.width/3.4f, Screen.height/8, Screen.width/1.8f, Screen.height/6), 
+			lblTextrMsg, lblHeading);
+		
+		//MESSAGE
+		GUI.Label(new Rect(Screen.width/3.4f, Screen.height/3.2f, Screen.width/1.8f, Screen.height/6), 
+			gameOverMsg, lblGameOverMsg);
+		
 		//Back
 		GUI.Label(new Rect(Screen.width/3.4f, Screen.height/1.4f, Screen.width/1.8f, Screen.height/4), 
 			"Home", lblBack);

@@ -108,6 +108,11 @@ public class GameTests
 		Assert.Equal(new[] { "btnBack", "btnLevelSelection", "btnReplay" }, Buttons());
 		Commands.Run("press btnLevelSelection");
 		Assert.Equal("SelectLevel", Scenes.Current);
+
+		Load("GameOver", ("SetGameStatus", 6));
+		Assert.Contains("Time Out", Host.Labels);
+		Assert.Contains("You are out of time, be quick next time", Host.Labels);
+		Assert.Equal(new[] { "btnBack", "btnLevelSelection", "btnReplay" }, Buttons());
 	}
 
 	[Fact]
