@@ -143,7 +143,7 @@ public class GameOver : MonoBehaviour
 				ChangeScene();
 			
 			//NEXT
-			if(GUI.RepeatButton(new Rect(Screen.width/1.5f, Screen.height/1.8f, Screen.width/16, Screen.width/16), 
+			if(GUI.Button(new Rect(Screen.width/1.5f, Screen.height/1.8f, Screen.width/16, Screen.width/16), 
 				string.Empty, btnNextLevel))
 			{
 				// Level 15 has no next level, so Next replays 15.

@@ -80,9 +80,14 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Host.Buttons.Add(style);
+			return style == Host.pressed && Host.guiPass == 0;
+		}
+		//---Held down, it is true on every GUI pass, not once per press.
+		public static bool RepeatButton(Rect position, string text, GUIStyle style)
+		{
+			Host.Buttons.Add(style);
 			return style == Host.pressed;
 		}
-		public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Button(position, text, style); }
 	}
 
 	public class Component
@@ -164,6 +169,7 @@ namespace UnityEngine
 		internal static readonly List<Component> pending = new List<Component>();
 		internal static GUIStyle pressed;
 		internal static KeyCode? key;
+		internal static int guiPass;
 		static readonly List<(float due, Action act)> timers = new List<(float, Action)>();
 		static float now;
 
@@ -180,11 +186,10 @@ namespace UnityEngine
 
 		public static void SendKey(KeyCode k) { key = k; }
 
-		//---One frame: Awake then Start of new components, timers due, Update, OnGUI.
+		//---One frame: Awake then Start of new components, timers due, Update, then OnGUI once per
+		//---GUI event (layout and repaint).
 		public static void Frame(float seconds)
 		{
-			Labels.Clear();
-			Buttons.Clear();
 			var fresh = pending.ToList();
 			pending.Clear();
 			foreach (var c in fresh)
@@ -198,9 +203,14 @@ namespace UnityEngine
 				timers.Remove(t);
 				t.act();
 			}
-			foreach (var name in new[] { "Update", "OnGUI" })
+			foreach (var name in new[] { "Update", "OnGUI", "OnGUI" })
+			{
+				guiPass = name == "Update" ? -1 : guiPass + 1;
+				Labels.Clear();
+				Buttons.Clear();
 				foreach (var c in Objects.Where(g => g.activeSelf).SelectMany(g => g.components).ToList())
 					Call(c, name);
+			}
 			pressed = null;
 			key = null;
 		}
