@@ -79,8 +79,7 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { Host.Labels.Add(text); }
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Host.Buttons.Add(style);
-			return style == Host.pressed && Host.guiPass == 0;
+			return RepeatButton(position, text, style) && Host.guiPass == 0;
 		}
 		//---Held down, it is true on every GUI pass, not once per press.
 		public static bool RepeatButton(Rect position, string text, GUIStyle style)
