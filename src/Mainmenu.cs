@@ -103,9 +103,6 @@ public class Mainmenu : MonoBehaviour
 
 	public void OnGUI()
 	{
-		// Always true, so the dialog below shows exactly when isExitBtnPressed is set.
-		bool isArrowBtnPressed = true;
-
 		float xScaler = Screen.width / native_width;
 		float yScaler = Screen.height / native_height;
 		// Menu rects are authored at 1280x800 and stretched to the screen's width and height
@@ -166,7 +163,7 @@ public class Mainmenu : MonoBehaviour
 		}
 		
 		//Are You Sure
-		if(isExitBtnPressed == isArrowBtnPressed)
+		if(isExitBtnPressed)
 		{
 			GUI.Label(exitBGR, string.Empty, exitBG_lbl);
 			GUI.Label(exitR, string.Empty, exit_lbl);
