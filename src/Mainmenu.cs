@@ -38,8 +38,8 @@ public class Mainmenu : MonoBehaviour
 		
 		// Music counts as on only when the stored value is exactly 1. Sound counts as on for any
 		// value other than 0.
-		isMusicOn = settingsGO.GetMusicOn() == 1 ? true : false;
-		isSoundOn = settingsGO.GetSoundOn() == 0 ? false : true;
+		isMusicOn = settingsGO.GetMusicOn() == 1;
+		isSoundOn = settingsGO.GetSoundOn() != 0;
 		
 		GameObject.Find("GoogleMobileAdsObj").SendMessage("ShowInterstitial");
 	}
