@@ -19,8 +19,8 @@ public class EnemySpawner : MonoBehaviour
 	public GameObject[] Deer;
 
 	//Spawn point indices that have already been used
-	ArrayList eDestination = new ArrayList();
-	ArrayList fDestination = new ArrayList();
+	ArrayList usedEnemyPoints = new ArrayList();
+	ArrayList usedFriendlyPoints = new ArrayList();
 	SettingsGame settingsGO;
 	int levelNum;
 
@@ -77,31 +77,31 @@ public class EnemySpawner : MonoBehaviour
 		//---Places every wolf on a random spawn point and activates it.
 		for (int i = 0; i < Wolf.Length; i++)
 		{
-			GameObject items = Wolf[i];
+			GameObject animal = Wolf[i];
 			int index = 0;
 			// Only objects tagged Enemy are moved. Untagged ones are still activated, at their
 			// placement in the scene.
-			if(items.tag=="Enemy")
+			if(animal.tag=="Enemy")
 			{
 				index=getRandomNumber(0,edestination.Length);
-				items.transform.position=edestination[index].transform.position;
+				animal.transform.position=edestination[index].transform.position;
 			}
-			items.SetActive (true);
+			animal.SetActive (true);
 		}
 
 		//---See above comment,
 		// it is fundamentally the same, just talking about the other animals, deer.
 		for (int j = 0; j < Deer.Length; j++)
 		{
-			GameObject items = Deer[j];
+			GameObject animal = Deer[j];
 			int index=0;
 			// Only objects tagged Deer are moved. The rest are activated where they stand.
-			if(items.tag=="Deer")
+			if(animal.tag=="Deer")
 			{
 				index=getRandomNumberF(0,fdestination.Length);
-				items.transform.position=fdestination[index].transform.position;
+				animal.transform.position=fdestination[index].transform.position;
 			}
-			items.SetActive (true);
+			animal.SetActive (true);
 		}
 	}
 	
@@ -131,12 +131,12 @@ public class EnemySpawner : MonoBehaviour
 	public int getRandomNumber(int min,int max)
 	{
 		int num=min-1;
-			while (eDestination.Count != max) {
+			while (usedEnemyPoints.Count != max) {
 				num = UnityEngine.Random.Range (min, max);
 				
 				//Generate new number
 				if (!existInArray (num)) {
-					eDestination.Add (num);
+					usedEnemyPoints.Add (num);
 					break;	
 				}
 			} 
@@ -147,8 +147,8 @@ public class EnemySpawner : MonoBehaviour
 	
 	public bool existInArray(int num)
 	{
-		for (var i = 0; i < eDestination.Count; i++) {
-			if (object.Equals(eDestination [i], num)) {
+		for (var i = 0; i < usedEnemyPoints.Count; i++) {
+			if (object.Equals(usedEnemyPoints [i], num)) {
 				return true;
 			}
 		}
@@ -163,12 +163,12 @@ public class EnemySpawner : MonoBehaviour
 	public int getRandomNumberF(int min,int max)
 	{
 		int num=min-1;
-		while (fDestination.Count != max) {
+		while (usedFriendlyPoints.Count != max) {
 			num = UnityEngine.Random.Range (min, max);
 			
 			//Generate new number
 			if (!existInArrayF (num)) {
-				fDestination.Add (num);
+				usedFriendlyPoints.Add (num);
 				break;	
 			}
 		} 
@@ -177,8 +177,8 @@ public class EnemySpawner : MonoBehaviour
 	
 	public bool existInArrayF(int num)
 	{
-		for (var i = 0; i < fDestination.Count; i++) {
-			if (object.Equals(fDestination [i], num)) {
+		for (var i = 0; i < usedFriendlyPoints.Count; i++) {
+			if (object.Equals(usedFriendlyPoints [i], num)) {
 				return true;
 			}
 		}
