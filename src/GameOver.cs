@@ -23,7 +23,7 @@ public class GameOver : MonoBehaviour
 
 	SettingsGame settingsGO;
 
-	string lblTextrMsg;
+	string headingMsg;
 	string gameOverMsg;
 
 	public GameObject levelFailed;
@@ -61,14 +61,14 @@ public class GameOver : MonoBehaviour
 		// and falls into the failure layout in OnGUI.
 		if (gameResult == 6) {
 			
-			lblTextrMsg = "Time Out";
+			headingMsg = "Time Out";
 			// gameOverMsg starts as null, and += on null yields just the appended text.
 			gameOverMsg += "You are out of time, be quick next time";
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound",0);
 		}
 		else if (gameResult == 5) {
 			
-			lblTextrMsg = "Level Failed";
+			headingMsg = "Level Failed";
 			gameOverMsg = "You lost, wanna restart";
 
 			//---This Calls a Sound. Can be found in the Audio Group on the Game Controller.
@@ -76,7 +76,7 @@ public class GameOver : MonoBehaviour
 		}
 		else if (gameResult == 4) {
 
-			lblTextrMsg = "Level Clear";
+			headingMsg = "Level Clear";
 			gameOverMsg += "You won, wanna go next";
 			//---This Calls a Sound. Can be found in the Audio Group on the Game Controller.
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound",1);
@@ -111,7 +111,7 @@ public class GameOver : MonoBehaviour
 	{
 		//HEADING
 		GUI.Label(new Rect(Screen.width/3.4f, Screen.height/8, Screen.width/1.8f, Screen.height/6), 
-			lblTextrMsg, lblHeading);
+			headingMsg, lblHeading);
 		
 		//MESSAGE
 		GUI.Label(new Rect(Screen.width/3.4f, Screen.height/3.2f, Screen.width/1.8f, Screen.height/6), 
