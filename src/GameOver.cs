@@ -62,8 +62,7 @@ public class GameOver : MonoBehaviour
 		if (gameResult == 6) {
 			
 			headingMsg = "Time Out";
-			// gameOverMsg starts as null, and += on null yields just the appended text.
-			gameOverMsg += "You are out of time, be quick next time";
+			gameOverMsg = "You are out of time, be quick next time";
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound",0);
 		}
 		else if (gameResult == 5) {
@@ -77,7 +76,7 @@ public class GameOver : MonoBehaviour
 		else if (gameResult == 4) {
 
 			headingMsg = "Level Clear";
-			gameOverMsg += "You won, wanna go next";
+			gameOverMsg = "You won, wanna go next";
 			//---This Calls a Sound. Can be found in the Audio Group on the Game Controller.
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound",1);
 		
